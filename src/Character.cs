@@ -11,7 +11,7 @@ namespace SkypeDeTRPG
         //  0 : 正式名称
         //  1 : ふりがな
 
-        private string[] strTrump;       //トランプ
+        private string[] strTrump = new string[0];       //トランプ
         //  [0] : トランプチェック
         //  [1] : つぶし
 

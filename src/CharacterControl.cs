@@ -26,6 +26,15 @@ namespace SkypeDeTRPG{
 			return characterTable[key];
 		}
 
+		public void addTrump(string key, string drowCard){
+			if (characterTable.ContainsKey(key))
+			{
+				List<string> hand = new List<string>(characterTable[key].Trump);
+				hand.AddRange(drowCard.Split(new string[] { ", " }, StringSplitOptions.None));
+				characterTable[key].Trump = hand.ToArray();
+			}
+		}
+
 		public string trushTrump(string trush, Character character)
 		{
 			string[] trushs = trush.Split(',');
@@ -46,7 +55,11 @@ namespace SkypeDeTRPG{
 			{
 				outputStr = outputStr + " , " + character.Trump[i];
 			}
-			return outputStr.Substring(3);
+			if (outputStr.Length > 0)
+			{
+				outputStr = outputStr.Substring(3);
+			}
+			return outputStr;
 		}
 
 	}

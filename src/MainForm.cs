@@ -13,8 +13,21 @@ namespace SkypeDeTRPG
         Trump trump;
         Hashtable charTable;
         UserControl UserControl;
-        Character CharacterControl;
+        CharacterControl CharacterControl;
         Rating Rating;
+
+        public MainForm()
+        {
+            InitializeComponent();
+
+            // Skypeとコマンドの処理を用意する
+            skype = new SKYPE4COMLib.Skype();
+            trump = new Trump();
+            Rating = new Rating();
+            UserControl = new UserControl();
+            CharacterControl = new CharacterControl();
+            skype.MessageStatus += new SKYPE4COMLib._ISkypeEvents_MessageStatusEventHandler(skype_MessageStatus);
+        }
 
         // 終了
         private void CloseButton_Click(object sender, EventArgs e)
@@ -98,12 +111,18 @@ namespace SkypeDeTRPG
                 else if (strMessage.IndexOf("手札@") == 0 || strMessage.IndexOf("手札@") == 0)
                 {
                     //	送信者チャットに送る                    
-                    chat.SendMessage("■" + strUser + "さん＞ " + this.CharacterControl);
+                    chat.SendMessage("■" + strUser + "さん＞ " + this.CharacterControl.checkTrump(strUser, this.CharacterControl.get(strUser)));
                 }
                 else if (strMessage.IndexOf("ドロー") == 0 || strMessage.IndexOf("どろー") == 0)
                 {
+                    string drowCard = trump.drowTrump(strMessage, strUser, "Win");
+                    // 引いたカードを送信者のキャラクターの手札に加える (エラーは改行を含む)
+                    if (drowCard.IndexOf("\r\n") < 0)
+                    {
+                        this.CharacterControl.addTrump(strUser, drowCard);
+                    }
                     //	送信者チャットに送る                    
-                    chat.SendMessage("■" + strUser + "さん＞ " + trump.drowTrump(strMessage, strUser, "Win"));
+                    chat.SendMessage("■" + strUser + "さん＞ " + drowCard);
                 }
 
                 else if (strMessage.IndexOf("登録@") == 0 || strMessage.IndexOf("登録＠") == 0)
@@ -111,8 +130,7 @@ namespace SkypeDeTRPG
                     Character character = new Character();
                     character.userName = strUser;
                     character.charaName = strMessage;
-                    charTable["aa"] = character;
-                    chat.SendMessage("");
+                    chat.SendMessage("■" + strUser + "さん＞ " + this.CharacterControl.add(strUser, character));
 
                 }
                 else if (strMessage.IndexOf("参加@") == 0 || strMessage.IndexOf("参加＠") == 0)

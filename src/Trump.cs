@@ -131,12 +131,6 @@ namespace SkypeDeTRPG
         {
             int intText;
 
-            if (cardSet != null)
-            {
-                int intC = cardSet.Length;
-                Array.Clear(cardSet, 0, intC);
-            }
-
             strMessage = strMessage.Replace("とらんぷ", "");
             strMessage = strMessage.Replace("トランプ", "");
             strMessage = strMessage.Replace("せっと", "");
@@ -215,6 +209,12 @@ namespace SkypeDeTRPG
             for (int i = 0; i < int.Parse(strMessages[1]); i++)
             {
                 trumpSet += ",Joker!";
+            }
+
+            if (cardSet != null)
+            {
+                int intC = cardSet.Length;
+                Array.Clear(cardSet, 0, intC);
             }
 
             //トランプをセットする
