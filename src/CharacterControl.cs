@@ -23,7 +23,7 @@ namespace SkypeDeTRPG{
 		}
 
 		public Character get(string key){
-			return characterTable[key];
+			return characterTable.ContainsKey(key) ? characterTable[key] : null;
 		}
 
 		public void addTrump(string key, string drowCard){
@@ -51,6 +51,10 @@ namespace SkypeDeTRPG{
 		public string checkTrump(string key, Character character)
 		{
 			string outputStr = "";
+			if (character == null)
+			{
+				return "登録データが見つかりません";
+			}
 			for (int i = 0; i < character.Trump.Length; i++)
 			{
 				outputStr = outputStr + " , " + character.Trump[i];

@@ -35,7 +35,7 @@ namespace SkypeDeTRPG{
 				}
 				strMessage = strResult;
 				strResult = "";
-				strMessage = strMessage.ToLower();
+				strMessage = strMessage.ToLower().TrimStart();
 				//半角スペースがあった場合、その前までを使用する
 				if (strMessage.IndexOf(" ", 0) > 0)
 				{
@@ -88,7 +88,7 @@ namespace SkypeDeTRPG{
 								return "入力に不正な内容が含まれます";
 							}
 							
-							tmpresult = ran.Next(1, int.Parse(testtmp[1]) + 1);
+							tmpresult = ran.Next(int.Parse(testtmp[1])) + 1;
 							nVal += tmpresult;
 							tmpcnt[j] = tmpresult;
 						}
@@ -130,7 +130,7 @@ namespace SkypeDeTRPG{
 
 				}
 
-				if (result != 0)
+				if (strResult != "")
 				{
 					strResult = strResult.Substring(3);
 					if (strResult.IndexOf("で", 0) < 0)

@@ -84,7 +84,7 @@ namespace SkypeDeTRPG
                 strUser = pMessage.FromDisplayName;
 
                 //ここから判定と処理
-                if (strMessage.IndexOf("レーティングセット") == 0)
+                if (strMessage.IndexOf("レーティングセット") == 0 || strMessage.IndexOf("れーてぃんぐせっと") == 0)
                 {
                     chat.SendMessage("■ " + this.Rating.setRating(strMessage));
                 }
@@ -108,7 +108,7 @@ namespace SkypeDeTRPG
                     //	送信者チャットに送る                    
                     chat.SendMessage("■" + strUser + "さん＞ " + (new Dice(strMessage)).DiceRoll);
                 }
-                else if (strMessage.IndexOf("手札@") == 0 || strMessage.IndexOf("手札@") == 0)
+                else if (strMessage.IndexOf("手札@") == 0 || strMessage.IndexOf("手札＠") == 0)
                 {
                     //	送信者チャットに送る                    
                     chat.SendMessage("■" + strUser + "さん＞ " + this.CharacterControl.checkTrump(strUser, this.CharacterControl.get(strUser)));

@@ -12,7 +12,7 @@ namespace SkypeDeTRPG
         public string setRating(string strMessage)
         {
             strMessage = strMessage.Replace("レーティングセット", "");
-            strMessage = strMessage.Replace("れーてぃんぐせっと", "");
+            strMessage = strMessage.Replace("れーてぃんぐせっと", "").TrimStart();
 
             if (strMessage.IndexOf(" ", 0) > 0)
             {
@@ -239,7 +239,7 @@ namespace SkypeDeTRPG
                 strText += str;
             }
 
-            strMessage = strText;
+            strMessage = strText.TrimStart();
 
             //先頭の語のみ取得する
             if (strMessage.IndexOf(" ",0) > 0)
@@ -263,6 +263,21 @@ namespace SkypeDeTRPG
             {
                 //数値ではなかったら
                 return "入力に不正な内容が含まれます";
+            }
+
+            for (int i = 1; i < strMessages.Length; i++)
+            {
+                if (!int.TryParse(strMessages[i].Substring(1), out intText))
+                {
+                    //調整値が数値ではなかったら
+                    return "入力に不正な内容が含まれます";
+                }
+            }
+
+            if (int.Parse(strMessages[0]) >= ratingTable.GetLength(0))
+            {
+                //表の範囲を超えていたら
+                return "レーティング値が表の範囲を超えています (0～" + (ratingTable.GetLength(0) - 1) + ")";
             }
 
             //サイコロ2個を振る

@@ -76,6 +76,12 @@ namespace SkypeDeTRPG
                 return "パラメータが不正です\r\n(枚数が数値以外ではありませんか？)";
             }
 
+            if (cardSet == null)
+            {
+                //山札がまだなかったら
+                return "山札がありません\r\n(トランプセットで山札を用意してください)";
+            }
+
             if (Math.Max(intNo, 1) > cardSet.Length - cardNowNo)
             {
                 //山札の残り枚数を超えていたら
@@ -107,6 +113,7 @@ namespace SkypeDeTRPG
 
             //受け取った情報から捨て札を更新する
             trushCard = trush.Split(',');
+            cardNo = trushCard.Length;
 
             for (int i = 0; i < cardNo; i++)
             {
@@ -134,7 +141,7 @@ namespace SkypeDeTRPG
             strMessage = strMessage.Replace("とらんぷ", "");
             strMessage = strMessage.Replace("トランプ", "");
             strMessage = strMessage.Replace("せっと", "");
-            strMessage = strMessage.Replace("セット", "");
+            strMessage = strMessage.Replace("セット", "").TrimStart();
 
             if (strMessage.IndexOf(' ') > 0)
             {
@@ -226,6 +233,10 @@ namespace SkypeDeTRPG
             //抜き取り番号を初期設定
             cardNowNo = 0;
 
+            //捨て札を空にする
+            trushSet = new string[cardSet.Length];
+            trushNowNo = -1;
+
             //山札の設定を返す
             return "トランプの初期設定が完了しました\r\nトランプセット数：" + strMessages[0] + "\r\nジョーカー枚数：" + strMessages[1];
         }
@@ -242,8 +253,8 @@ namespace SkypeDeTRPG
             int max = cardSet.Length - 1;
             for (int n = max; n > 0; --n)
             {
-                // ランダムなカードナンバーを求める
-                int k = rnd.Next(0, max + 1);
+                // 0～n 番目からランダムなカードナンバーを求める
+                int k = rnd.Next(0, n + 1);
 
                 // n 番目のカードと、ランダムなカードを交換する
                 tmp = cardSet[n];

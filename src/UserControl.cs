@@ -37,7 +37,7 @@ namespace SkypeDeTRPG{
 				userTable.Add(userName, user);
 				return "情報を追加しました";
 			}else{
-						userTable[userName].userComputer = key;
+						userTable[userName].userComputer = user.userComputer;
 						userTable[userName].userName = userName;
 						return "情報を更新しました";
 					}

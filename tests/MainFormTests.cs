@@ -108,11 +108,12 @@ namespace SkypeDeTRPG.Tests
         [Fact]
         public void RatingPreparesAndRolls()
         {
-            string[] replies = Chat("hana: レーティング10", "hana: レーティングセット1", "taro: レーティング20+2", "taro: レーティングabc");
+            string[] replies = Chat("hana: レーティング10", "hana: レーティングセット1", "taro: レーティング20+2", "taro: レーティングabc", "hana: れーてぃんぐせっと 1");
             Assert.Matches(@"^■hanaさん＞ (SW 2.0 でレーティング表の準備をしました\nコロコロ…… |コロコロ …… 1ゾロです！)", replies[0]);
             Assert.Equal("■ レーティング表の準備が出来ました (SW Ver.1.0)", replies[1]);
             Assert.Matches(@"^■taroさん＞ コロコロ(…… \d+\(\d\+\d\) → \[\d+\] と 2 で \d+ です| …… 1ゾロです！)$", replies[2]);
             Assert.Equal("■taroさん＞ 入力に不正な内容が含まれます", replies[3]);
+            Assert.Equal("■ レーティング表の準備が出来ました (SW Ver.1.0)", replies[4]);
         }
 
         [Fact]
@@ -146,10 +147,11 @@ namespace SkypeDeTRPG.Tests
         [Fact]
         public void CharacterHoldsTheCardsDrawnSinceRegistering()
         {
-            string[] replies = Chat("taro: トランプセット", "taro: ドロー1", "taro: 登録@アリス", "taro: 手札@", "taro: ドロー2", "hana: ドロー1", "taro: 手札@");
+            string[] replies = Chat("taro: トランプセット", "taro: ドロー1", "taro: 登録@アリス", "taro: 手札@", "taro: ドロー2", "hana: ドロー1", "taro: 手札@", "hana: 手札@");
             Assert.Equal("■taroさん＞ 情報を追加しました", replies[2]);
             Assert.Equal("■taroさん＞ ", replies[3]);
             Assert.Equal(replies[4].Replace(", ", " , "), replies[6]);
+            Assert.Equal("■hanaさん＞ 登録データが見つかりません", replies[7]);
         }
     }
 }

@@ -23,6 +23,7 @@ namespace SkypeDeTRPG.Tests
             Match m = Regex.Match(new Dice("サイコロ1d6-20").DiceRoll, @"^コロコロ…… ([1-6]) に -20 で 合計 (-\d+) です$");
             Assert.True(m.Success);
             Assert.Equal(int.Parse(m.Groups[1].Value) - 20, int.Parse(m.Groups[2].Value));
+            Assert.Equal("コロコロ…… 1 に -1 で 合計 0 です", new Dice("サイコロ1d1-1").DiceRoll);
         }
 
         [Theory]
@@ -88,6 +89,8 @@ namespace SkypeDeTRPG.Tests
             Rating rating = new Rating();
             Assert.Equal("入力に不正な内容が含まれます", rating.setRating("レーティングセットx"));
             Assert.Equal("入力に不正な内容が含まれます", rating.getRating("レーティングabc"));
+            Assert.Equal("入力に不正な内容が含まれます", rating.getRating("レーティング20+"));
+            Assert.Equal("レーティング値が表の範囲を超えています (0～90)", rating.getRating("レーティング91"));
         }
     }
 
@@ -108,10 +111,32 @@ namespace SkypeDeTRPG.Tests
         public void DrawingStopsAtTheEnd()
         {
             Trump trump = new Trump();
+            Assert.StartsWith("山札がありません", trump.drowTrump("ドロー", "taro", "Win"));
             trump.initialize("トランプセット");
             Assert.StartsWith("パラメータが不正です", trump.drowTrump("ドロー0", "taro", "Win"));
             Assert.Equal(52, trump.drowTrump("ドロー52", "taro", "Win").Split(',').Distinct().Count());
             Assert.Equal("山札の残り枚数が足りません\r\n(残り：0枚)", trump.drowTrump("ドロー", "taro", "Win"));
+        }
+
+        [Fact]
+        public void ShuffleMovesTheFirstCard()
+        {
+            Trump trump = new Trump();
+            int first = 0;
+            for (int i = 0; i < 200; i++)
+            {
+                trump.initialize("トランプセット");
+                first += trump.cardSet[0] == "D1" ? 1 : 0;
+            }
+            Assert.True(first < 30, first.ToString());
+        }
+
+        [Fact]
+        public void DiscardedCardsAreShown()
+        {
+            Trump trump = new Trump();
+            trump.initialize("トランプセット");
+            Assert.Equal("♥1 / ♠2", trump.setTrump("H1,S2", "Win"));
         }
 
         [Theory]
