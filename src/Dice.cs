@@ -18,18 +18,18 @@ namespace SkypeDeTRPG{
 
 				// 数字の余計な空白を消去、全角数字を半角に置換。
 				string strResult = "";
-				string strDot = "0123456789-+Dd ";
-				string StrZen = "０１２３４５６７８９－＋Ｄｄ　";
+				string strHan = "0123456789-+Dd ";
+				string strZen = "０１２３４５６７８９－＋Ｄｄ　";
 				string moji = "";
 				int pos = 0;
 				string strRetVal = "";
 				for (int i = 0; i < strMessage.Length; i++)
 				{
 					moji = strMessage.Substring(i, 1);
-					pos = StrZen.IndexOf(moji, 0);
+					pos = strZen.IndexOf(moji, 0);
 					if (pos >= 0)
 					{
-						moji = strDot.Substring(pos, 1);
+						moji = strHan.Substring(pos, 1);
 					}
 					 strResult += moji;
 				}
@@ -48,11 +48,11 @@ namespace SkypeDeTRPG{
 				Random ran = new Random();
 				for (int i = 0; i < dicelist.Length; i++)
 				{
-					string strMojo = "";
+					string strSign = "";
 					int ntmp = 0;
 					if (dicelist[i].Length > 0 && (dicelist[i].Substring(0,1) == "+" || dicelist[i].Substring(0, 1) == "-"))
 					{
-						strMojo = dicelist[i].Substring(0,1);
+						strSign = dicelist[i].Substring(0,1);
 						dicelist[i] = dicelist[i].Substring(1);
 					}
 				
@@ -63,36 +63,35 @@ namespace SkypeDeTRPG{
 					if (dicelist[i].IndexOf('d', 0) >= 0)
 					{
 						int nVal = 0;
-						string stmpk = "";
-						string[] testtmp = dicelist[i].Split('d');
-						if (testtmp[0] == "")
+						string[] diceParts = dicelist[i].Split('d');
+						if (diceParts[0] == "")
 						{
-							testtmp[0] = "1";
+							diceParts[0] = "1";
 						}
-						if (!int.TryParse(testtmp[0], out ntmp))
+						if (!int.TryParse(diceParts[0], out ntmp))
 						{
 							return "入力に不正な内容が含まれます";
 						}
-						int tmpresult = 0;
-						string tmpLong = "";
-						int[] tmpcnt = new int[int.Parse(testtmp[0])];
-						for (int j = 0; j < int.Parse(testtmp[0]); j++)
+						int roll = 0;
+						string strRolls = "";
+						int[] rolls = new int[int.Parse(diceParts[0])];
+						for (int j = 0; j < int.Parse(diceParts[0]); j++)
 						{
-							if (testtmp[1] == "")
+							if (diceParts[1] == "")
 							{
-								testtmp[1] = "6";
+								diceParts[1] = "6";
 							}
 
-							if (!int.TryParse(testtmp[1], out ntmp))
+							if (!int.TryParse(diceParts[1], out ntmp))
 							{
 								return "入力に不正な内容が含まれます";
 							}
 							
-							tmpresult = ran.Next(int.Parse(testtmp[1])) + 1;
-							nVal += tmpresult;
-							tmpcnt[j] = tmpresult;
+							roll = ran.Next(int.Parse(diceParts[1])) + 1;
+							nVal += roll;
+							rolls[j] = roll;
 						}
-						if (strMojo == "-")
+						if (strSign == "-")
 						{
 							result -= nVal;
 						}
@@ -100,25 +99,24 @@ namespace SkypeDeTRPG{
 							result += nVal;
 						}
 						
-						if (int.Parse(testtmp[0]) > 1)
+						if (int.Parse(diceParts[0]) > 1)
 						{
-							Array.Sort(tmpcnt);
-							tmpLong = '(' + tmpcnt[0].ToString();
-							for (int j = 1; j < tmpcnt.Length; j++)
+							Array.Sort(rolls);
+							strRolls = '(' + rolls[0].ToString();
+							for (int j = 1; j < rolls.Length; j++)
 							{
-								tmpLong += '+' + tmpcnt[j].ToString() ;
+								strRolls += '+' + rolls[j].ToString() ;
 							}
-							tmpLong += ")";
+							strRolls += ")";
 						}
 						else {
-							tmpLong = "";
+							strRolls = "";
 						}
-						stmpk = stmpk + " と " + nVal + tmpLong;
-						strResult = strResult + stmpk;
+						strResult = strResult + " と " + nVal + strRolls;
 					}
 					else if (int.TryParse(dicelist[i], out ntmp))
 					{
-						if (strMojo == "-")
+						if (strSign == "-")
 						{
 							strResult = strResult + " に -" + int.Parse(dicelist[i]) + " で";
 							result -= int.Parse(dicelist[i]);
