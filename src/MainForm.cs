@@ -79,7 +79,7 @@ namespace SkypeDeTRPG
                 // 該当チャットを開く
                 chat = skype.get_Chat(pMessage.Chat.Name);
                 // 受け取ったメッセージを小文字にして、strMessageに入れる
-                strMessage = pMessage.Body.ToLower().ToString();
+                strMessage = pMessage.Body.ToLower();
                 // 送ってきた人の名前も取得しとく
                 strUser = pMessage.FromDisplayName;
 

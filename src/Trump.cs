@@ -220,8 +220,7 @@ namespace SkypeDeTRPG
 
             if (cardSet != null)
             {
-                int intC = cardSet.Length;
-                Array.Clear(cardSet, 0, intC);
+                Array.Clear(cardSet, 0, cardSet.Length);
             }
 
             //トランプをセットする
