@@ -40,15 +40,15 @@ namespace SkypeDeTRPG
                 setRating2();
             }
 
-            int intColunm = 0;
+            int intIndex = 0;
             string[] strRating = ratingOriginal.Split(',');
             ratingTable = new string[strRating.Length / 10, 10];
             for (int i = 0; i < strRating.Length / 10; i++)
             {
                 for (int j = 0; j < 10; j++)
                 {
-                    ratingTable[i, j] = strRating[intColunm];
-                    intColunm++;
+                    ratingTable[i, j] = strRating[intIndex];
+                    intIndex++;
                 }
             }
 
